@@ -900,7 +900,6 @@ namespace YahooShoppingSearch
         {
             if (e.KeyCode == Keys.Return)
             {
-                ShoppingListViewItemList.Clear();
                 AddSearchedKeywordItemsToListView(SearchtextBox1.Text, "1");
             }
         }
@@ -920,7 +919,6 @@ namespace YahooShoppingSearch
 
         private void button1_Click(object sender, EventArgs e)
         {
-            ShoppingListViewItemList.Clear();
             AddSearchedKeywordItemsToListView(SearchtextBox1.Text, "1");
         }
 
