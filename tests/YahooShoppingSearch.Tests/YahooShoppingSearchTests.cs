@@ -93,6 +93,11 @@ namespace YahooShoppingSearch.Tests
             return List.Items.Cast<ListViewItem>().Select(row => row.SubItems[index].Text).ToArray();
         }
 
+        private int[] Prices()
+        {
+            return Column(1).Select(price => int.Parse(price.TrimEnd('円'))).ToArray();
+        }
+
         private string[] Texts(params string[] names)
         {
             return names.Select(name => form.Controls[name].Text).ToArray();
@@ -251,9 +256,9 @@ namespace YahooShoppingSearch.Tests
             ComboBox sort = Control<ComboBox>("comboBox1");
             sort.SelectedIndex = 2;
             Assert.AreEqual(50, List.Items.Count);
-            CollectionAssert.IsOrdered(Column(1).Select(price => int.Parse(price.TrimEnd('円'))));
+            CollectionAssert.IsOrdered(Prices());
             sort.SelectedIndex = 3;
-            CollectionAssert.IsOrdered(Column(1).Select(price => int.Parse(price.TrimEnd('円'))).Reverse());
+            CollectionAssert.IsOrdered(Prices().Reverse());
         }
     }
 }
