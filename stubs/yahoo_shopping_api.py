@@ -66,7 +66,9 @@ def hit(index, item):
         el("Review", [el("Rate", item["rate"])]), el("Price", item["price"], currency="JPY"),
         el("Point", [el("Amount", item["point_amount"]), el("Times", item["point_times"])]),
         el("JanCode", item.get("jan", "")), el("Model", item.get("model", "")), el("IsbnCode", item.get("isbn", "")),
-        el("Store", [el("Id", item["store"]), el("Name", store["name"]), el("Image", [el("Medium", store["image"])])]),
+        el("Store", [el("Id", item["store"]), el("Name", store["name"]), el("Image", [el("Medium", store["image"])])]
+                    + [el(name, [el(k, v) for k, v in store[name].items()]) for name in ("SameDayDelivery", "ExpressDelivery")
+                       if name in store]),
     ], index=index)
 
 
