@@ -40,5 +40,11 @@ namespace YahooShoppingSearch
         public string Store_Ratings_Count;
         public string Store_Image_ID;
         public string Store_Image_Medium;
+        public string Store_SameDayDelivery_Areas;
+        public string Store_SameDayDelivery_Deadline;
+        public string Store_SameDayDelivery_Conditions;
+        public string Store_ExpressDelivery_Areas;
+        public string Store_ExpressDelivery_Deadline;
+        public string Store_ExpressDelivery_Conditions;
     }
 }

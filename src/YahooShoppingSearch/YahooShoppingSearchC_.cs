@@ -767,17 +767,17 @@ namespace YahooShoppingSearch
                                             if (objXmlTextReader.Name == "Areas")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Areas = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "SameDayDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -792,17 +792,17 @@ namespace YahooShoppingSearch
                                             if (objXmlTextReader.Name == "Areas")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Areas = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "ExpressDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1367,17 +1367,17 @@ namespace YahooShoppingSearch
                                             if (objXmlTextReader.Name == "Areas")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Areas = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "SameDayDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1392,17 +1392,17 @@ namespace YahooShoppingSearch
                                             if (objXmlTextReader.Name == "Areas")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Areas = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
                                                 strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitName;
                                             }
                                             if (objXmlTextReader.Name == "ExpressDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {

@@ -216,6 +216,12 @@ namespace YahooShoppingSearch.Tests
                 Texts("NametextBox1", "DescriptiontextBox1", "HeadlinetextBox1", "PricetextBox1", "StocktextBox1",
                     "ReviewRatetextBox1", "JanCodetextBox1", "PointAmounttextBox1", "PointTimestextBox1", "StoreNametextBox1", "StoreIDtextBox1"));
             Assert.AreEqual("http://item-shopping.c.yimg.jp/i/g/sakura-mart_a021", Control<PictureBox>("pictureBox2").ImageLocation);
+            // ストアの当日配送・お急ぎ便の情報はストア画像を上書きしない (カテゴリ検索でもキーワード検索でも)
+            Assert.AreEqual("http://shopping.c.yimg.jp/lib/sakura-mart/logo.gif", Control<PictureBox>("StoreImagepictureBox1").ImageLocation);
+            SearchBox.Text = "りんごのタルト";
+            Control<Button>("button1").PerformClick();
+            SelectRow(List.Items[0]);
+            Assert.AreEqual("http://shopping.c.yimg.jp/lib/sakura-mart/logo.gif", Control<PictureBox>("StoreImagepictureBox1").ImageLocation);
         }
 
         [Test]
