@@ -268,6 +268,7 @@ namespace YahooShoppingSearch
                                                         } while ((objXmlTextReader.Name != "Title") || objXmlTextReader.NodeType != System.Xml.XmlNodeType.EndElement);
                                                         TreeNode ChildTn = new TreeNode();
                                                         ChildTn.Text = strCategoryTitleShort;
+                                                        ChildTn.Name = strCategoryId;
                                                         SearchCategoryStruct newCategoryHint;
                                                         newCategoryHint.CategoryId = strCategoryId;
                                                         newCategoryHint.Name = strCategoryTitleShort;
@@ -309,14 +310,13 @@ namespace YahooShoppingSearch
         {
             TreeNode tn = treeView1.SelectedNode;
 
-            string strNodeText = tn.Text;
             if (tn.Parent == null)
             {
                 strCurrentSearchCategoryId = "1";
             }
             for (int i = 0; i < ShoppingCategoryNameList.Count; i++)//カテゴリーのリストから値が一致するものを探す
             {
-                if (strNodeText == ShoppingCategoryNameList[i].Name)//ノードのカテゴリ名が一致するか
+                if (tn.Name == ShoppingCategoryNameList[i].CategoryId)//ノードのカテゴリIDが一致するか
                 {
                     if (tn.Nodes.Count == 0)
                     {

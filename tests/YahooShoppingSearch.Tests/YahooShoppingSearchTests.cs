@@ -158,9 +158,13 @@ namespace YahooShoppingSearch.Tests
             CollectionAssert.AreEqual(new[] { "わらび餅 きなこ付き", "12160円", "さくらマート" },
                 List.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(cell => cell.Text));
             CollectionAssert.AreEqual(new[] { "該当件数:54", "表示件数50" }, Texts("TotalCountlabel1", "DisplayCountlabel"));
+            TreeNode computers = SelectCategory("パソコン、周辺機器");
             SelectCategory("本、雑誌、コミック");
             SelectCategory("食品");
             CollectionAssert.AreEqual(new[] { "スイーツ、お菓子", "ドリンク、水、お酒" }, food.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            // 「その他」は二つのカテゴリにあり、選んだノードのカテゴリの商品を並べる
+            Control<TreeView>("treeView1").SelectedNode = computers.Nodes[0];
+            CollectionAssert.AreEqual(new[] { "LANケーブル 5m" }, Column(0));
         }
 
         [Test]
