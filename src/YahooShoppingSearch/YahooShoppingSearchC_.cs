@@ -407,7 +407,7 @@ namespace YahooShoppingSearch
 
                     if (objXmlTextReader.Name == "Hit")
                     {
-                        string strHitName = "";
+                        string strHitValue = "";
                         ListViewItemDetailStruct newListViewItem = new ListViewItemDetailStruct();
 
                         objListViewItem = new ListViewItem();
@@ -435,10 +435,10 @@ namespace YahooShoppingSearch
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Name = strHitName;
-                                    objListViewItem.SubItems[0].Text = strHitName;
-                                    strResult = strResult + "Name:" + strHitName + "\r\n";
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Name = strHitValue;
+                                    objListViewItem.SubItems[0].Text = strHitValue;
+                                    strResult = strResult + "Name:" + strHitValue + "\r\n";
                                     listView1.Items.Add(objListViewItem);
                                 }
                             }
@@ -446,64 +446,64 @@ namespace YahooShoppingSearch
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Description = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Description = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Headline")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Headline = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Headline = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Url")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Url = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Url = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Availability")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Availability = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Availability = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Code")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Code = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Code = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Condition")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Condition = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Condition = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "PersonId")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.PersonId = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.PersonId = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "ProductId")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.ProductId = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.ProductId = strHitValue;
                                     blnReplaceProductName = false;
                                 }
                             }
@@ -513,13 +513,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Small")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Image_Small_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Image_Small_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Medium")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Image_Medium_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Image_Medium_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Image" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -533,18 +533,18 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Rate")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Rate = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Rate = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Count")
                                     {
-                                        strHitName =objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Count = strHitName;
+                                        strHitValue =objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Count = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Url")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Review" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -561,15 +561,15 @@ namespace YahooShoppingSearch
                                         objXmlTextReader.MoveToAttribute(i);
                                         if (objXmlTextReader.Name == "currency")
                                         {
-                                            strHitName = objXmlTextReader.Value;
-                                            strResult += "currency=" + strHitName  + "\r\n";
+                                            strHitValue = objXmlTextReader.Value;
+                                            strResult += "currency=" + strHitValue  + "\r\n";
 
-                                            newListViewItem.Price_Currency = strHitName;
+                                            newListViewItem.Price_Currency = strHitValue;
                                         }
                                     }
                                 }
-                                strHitName = objXmlTextReader.ReadString();
-                                objListViewItem.SubItems[1].Text = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                objListViewItem.SubItems[1].Text = strHitValue;
 
                                 if (newListViewItem.Price_Currency == "JPY")
                                 {
@@ -579,7 +579,7 @@ namespace YahooShoppingSearch
                                 {
                                     objListViewItem.SubItems[1].Text =objListViewItem.SubItems[1].Text+ newListViewItem.Price_Currency;
                                 }
-                                newListViewItem.Price = strHitName;
+                                newListViewItem.Price = strHitValue;
 
                             }
                             if (objXmlTextReader.Name == "PriceLabel")
@@ -591,9 +591,9 @@ namespace YahooShoppingSearch
                                         objXmlTextReader.MoveToAttribute(i);
                                         if (objXmlTextReader.Name == "taxIncluded")
                                         {
-                                            strHitName = objXmlTextReader.Value;
-                                            strResult = strResult + "taxIncluded=" + strHitName + "\r\n";
-                                            newListViewItem.PriceLabel_TaxIncluded = strHitName;
+                                            strHitValue = objXmlTextReader.Value;
+                                            strResult = strResult + "taxIncluded=" + strHitValue + "\r\n";
+                                            newListViewItem.PriceLabel_TaxIncluded = strHitValue;
                                         }
                                     }
                                 }
@@ -601,28 +601,28 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "FixedPrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_FixedPrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_FixedPrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "DefaultPrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_DefaultPrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_DefaultPrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "SalePrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_SalePrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_SalePrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PeriodStart")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_PeriodStart = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_PeriodStart = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PeriodEnd")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_PeriodEnd = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_PeriodEnd = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PriceLabel" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -636,13 +636,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Amount")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Point_Amount = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Point_Amount = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Times")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Point_Times = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Point_Times = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Point" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -656,13 +656,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Code")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Shipping_Code = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Shipping_Code = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Name")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Shipping_Name = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Shipping_Name = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Shipping" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -672,18 +672,18 @@ namespace YahooShoppingSearch
                             }
                             if (objXmlTextReader.Name == "JanCode")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.JanCode = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.JanCode = strHitValue;
                             }
                             if (objXmlTextReader.Name == "Model")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.Model = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.Model = strHitValue;
                             }
                             if (objXmlTextReader.Name == "IsbnCode")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.IsbnCode = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.IsbnCode = strHitValue;
                             }
                             if (objXmlTextReader.Name == "Store")
                             {
@@ -691,19 +691,19 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Id")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_ID = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_ID = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Name")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        objListViewItem.SubItems[2].Text = strHitName;
-                                        newListViewItem.Store_Name = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        objListViewItem.SubItems[2].Text = strHitValue;
+                                        newListViewItem.Store_Name = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Url")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_URL = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_URL = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Payment")
                                     {
@@ -717,8 +717,8 @@ namespace YahooShoppingSearch
                                     }
                                     if (objXmlTextReader.Name == "IsBestStore")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_IsBestStore = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_IsBestStore = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Rating")
                                     {
@@ -726,13 +726,13 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Rate")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Ratings_Rate = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Ratings_Rate = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Count")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Ratings_Count = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Ratings_Count = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Rating" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -746,13 +746,13 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Id")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Image_ID = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Medium")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Image_Medium = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Image" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -766,18 +766,18 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Areas")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Areas = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Areas = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "SameDayDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -791,18 +791,18 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Areas")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Areas = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Areas = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "ExpressDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1007,7 +1007,7 @@ namespace YahooShoppingSearch
                     }
                     if (objXmlTextReader.Name == "Hit")
                     {
-                        string strHitName = "";
+                        string strHitValue = "";
                         ListViewItemDetailStruct newListViewItem = new ListViewItemDetailStruct();
 
                         objListViewItem = new ListViewItem();
@@ -1035,10 +1035,10 @@ namespace YahooShoppingSearch
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Name = strHitName;
-                                    objListViewItem.SubItems[0].Text = strHitName;
-                                    strResult = strResult + "Name:" + strHitName + "\r\n";
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Name = strHitValue;
+                                    objListViewItem.SubItems[0].Text = strHitValue;
+                                    strResult = strResult + "Name:" + strHitValue + "\r\n";
                                     listView1.Items.Add(objListViewItem);
                                 }
                             }
@@ -1046,64 +1046,64 @@ namespace YahooShoppingSearch
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Description = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Description = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Headline")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Headline = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Headline = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Url")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Url = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Url = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Availability")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Availability = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Availability = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Code")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Code = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Code = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "Condition")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.Condition = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.Condition = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "PersonId")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.PersonId = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.PersonId = strHitValue;
                                 }
                             }
                             if (objXmlTextReader.Name == "ProductId")
                             {
                                 if (blnReplaceProductName)
                                 {
-                                    strHitName = objXmlTextReader.ReadString();
-                                    newListViewItem.ProductId = strHitName;
+                                    strHitValue = objXmlTextReader.ReadString();
+                                    newListViewItem.ProductId = strHitValue;
                                     blnReplaceProductName = false;
                                 }
                             }
@@ -1113,13 +1113,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Small")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Image_Small_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Image_Small_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Medium")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Image_Medium_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Image_Medium_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Image" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -1133,18 +1133,18 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Rate")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Rate = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Rate = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Count")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Count = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Count = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Url")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Review_Url = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Review_Url = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Review" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -1161,15 +1161,15 @@ namespace YahooShoppingSearch
                                         objXmlTextReader.MoveToAttribute(i);
                                         if (objXmlTextReader.Name == "currency")
                                         {
-                                            strHitName = objXmlTextReader.Value;
-                                            strResult += "currency=" + strHitName + "\r\n";
+                                            strHitValue = objXmlTextReader.Value;
+                                            strResult += "currency=" + strHitValue + "\r\n";
 
-                                            newListViewItem.Price_Currency = strHitName;
+                                            newListViewItem.Price_Currency = strHitValue;
                                         }
                                     }
                                 }
-                                strHitName = objXmlTextReader.ReadString();
-                                objListViewItem.SubItems[1].Text = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                objListViewItem.SubItems[1].Text = strHitValue;
 
                                 if (newListViewItem.Price_Currency == "JPY")
                                 {
@@ -1179,7 +1179,7 @@ namespace YahooShoppingSearch
                                 {
                                     objListViewItem.SubItems[1].Text = objListViewItem.SubItems[1].Text + newListViewItem.Price_Currency;
                                 }
-                                newListViewItem.Price = strHitName;
+                                newListViewItem.Price = strHitValue;
 
                             }
                             if (objXmlTextReader.Name == "PriceLabel")
@@ -1191,9 +1191,9 @@ namespace YahooShoppingSearch
                                         objXmlTextReader.MoveToAttribute(i);
                                         if (objXmlTextReader.Name == "taxIncluded")
                                         {
-                                            strHitName = objXmlTextReader.Value;
-                                            strResult = strResult + "taxIncluded=" + strHitName + "\r\n";
-                                            newListViewItem.PriceLabel_TaxIncluded = strHitName;
+                                            strHitValue = objXmlTextReader.Value;
+                                            strResult = strResult + "taxIncluded=" + strHitValue + "\r\n";
+                                            newListViewItem.PriceLabel_TaxIncluded = strHitValue;
                                         }
                                     }
                                 }
@@ -1201,28 +1201,28 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "FixedPrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_FixedPrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_FixedPrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "DefaultPrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_DefaultPrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_DefaultPrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "SalePrice")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_SalePrice = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_SalePrice = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PeriodStart")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_PeriodStart = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_PeriodStart = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PeriodEnd")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.PriceLabel_PeriodEnd = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.PriceLabel_PeriodEnd = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "PriceLabel" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -1236,13 +1236,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Amount")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Point_Amount = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Point_Amount = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Times")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Point_Times = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Point_Times = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Point" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -1256,13 +1256,13 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Code")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Shipping_Code = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Shipping_Code = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Name")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Shipping_Name = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Shipping_Name = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Shipping" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                     {
@@ -1272,18 +1272,18 @@ namespace YahooShoppingSearch
                             }
                             if (objXmlTextReader.Name == "JanCode")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.JanCode = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.JanCode = strHitValue;
                             }
                             if (objXmlTextReader.Name == "Model")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.Model = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.Model = strHitValue;
                             }
                             if (objXmlTextReader.Name == "IsbnCode")
                             {
-                                strHitName = objXmlTextReader.ReadString();
-                                newListViewItem.IsbnCode = strHitName;
+                                strHitValue = objXmlTextReader.ReadString();
+                                newListViewItem.IsbnCode = strHitValue;
                             }
                             if (objXmlTextReader.Name == "Store")
                             {
@@ -1291,19 +1291,19 @@ namespace YahooShoppingSearch
                                 {
                                     if (objXmlTextReader.Name == "Id")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_ID = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_ID = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Name")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        objListViewItem.SubItems[2].Text = strHitName;
-                                        newListViewItem.Store_Name = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        objListViewItem.SubItems[2].Text = strHitValue;
+                                        newListViewItem.Store_Name = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Url")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_URL = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_URL = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Payment")
                                     {
@@ -1317,8 +1317,8 @@ namespace YahooShoppingSearch
                                     }
                                     if (objXmlTextReader.Name == "IsBestStore")
                                     {
-                                        strHitName = objXmlTextReader.ReadString();
-                                        newListViewItem.Store_IsBestStore = strHitName;
+                                        strHitValue = objXmlTextReader.ReadString();
+                                        newListViewItem.Store_IsBestStore = strHitValue;
                                     }
                                     if (objXmlTextReader.Name == "Rating")
                                     {
@@ -1326,13 +1326,13 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Rate")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Ratings_Rate = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Ratings_Rate = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Count")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Ratings_Count = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Ratings_Count = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Rating" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1346,13 +1346,13 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Id")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_ID = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Image_ID = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Medium")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_Image_Medium = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_Image_Medium = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Image" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1366,18 +1366,18 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Areas")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Areas = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Areas = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Deadline = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_SameDayDelivery_Conditions = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "SameDayDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
@@ -1391,18 +1391,18 @@ namespace YahooShoppingSearch
                                         {
                                             if (objXmlTextReader.Name == "Areas")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Areas = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Areas = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Deadline")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Deadline = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "Conditions")
                                             {
-                                                strHitName = objXmlTextReader.ReadString();
-                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitName;
+                                                strHitValue = objXmlTextReader.ReadString();
+                                                newListViewItem.Store_ExpressDelivery_Conditions = strHitValue;
                                             }
                                             if (objXmlTextReader.Name == "ExpressDelivery" && objXmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
                                             {
