@@ -212,7 +212,7 @@ namespace YahooShoppingSearch
                                             string strChildCategoryUrl = "";
                                             string strCategoryTitleShort = "";
                                             string strCategoryTitleMedium = "";
-                                            string strCategoryTitlelong = "";
+                                            string strCategoryTitleLong = "";
 
                                             do
                                             {
@@ -262,19 +262,19 @@ namespace YahooShoppingSearch
                                                             }
                                                             if (objXmlTextReader.Name == "Long")
                                                             {
-                                                                strCategoryTitlelong = objXmlTextReader.ReadString();
-                                                                strResult = strResult + "Long=" + strCategoryTitlelong + "\r\n";
+                                                                strCategoryTitleLong = objXmlTextReader.ReadString();
+                                                                strResult = strResult + "Long=" + strCategoryTitleLong + "\r\n";
                                                             }
                                                         } while ((objXmlTextReader.Name != "Title") || objXmlTextReader.NodeType != System.Xml.XmlNodeType.EndElement);
                                                         TreeNode ChildTn = new TreeNode();
                                                         ChildTn.Text = strCategoryTitleShort;
                                                         ChildTn.Name = strCategoryId;
-                                                        SearchCategoryStruct newCategoryHint;
-                                                        newCategoryHint.CategoryId = strCategoryId;
-                                                        newCategoryHint.Name = strCategoryTitleShort;
-                                                        newCategoryHint.Url = strChildCategoryUrl;
+                                                        SearchCategoryStruct newCategory;
+                                                        newCategory.CategoryId = strCategoryId;
+                                                        newCategory.Name = strCategoryTitleShort;
+                                                        newCategory.Url = strChildCategoryUrl;
                                                         //リストに値を追加する
-                                                        ShoppingCategoryNameList.Add(newCategoryHint);
+                                                        ShoppingCategoryNameList.Add(newCategory);
 
                                                         tn.Nodes.Add(ChildTn);//子ノードを追加する
                                                         tn.Expand();
