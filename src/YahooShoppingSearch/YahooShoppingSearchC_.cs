@@ -845,7 +845,7 @@ namespace YahooShoppingSearch
                 NametextBox1.Text = ShoppingListViewItemList[listView1.SelectedIndices[0]].Name;
                 PricetextBox1.Text = "価格："
                     + ShoppingListViewItemList[listView1.SelectedIndices[0]].Price;
-                if ((ShoppingListViewItemList[listView1.SelectedIndices[0]].Price_Currency == "JPY"))
+                if (ShoppingListViewItemList[listView1.SelectedIndices[0]].Price_Currency == "JPY")
                 {
                     PricetextBox1.Text = PricetextBox1.Text + "円";
                 }
@@ -941,7 +941,7 @@ namespace YahooShoppingSearch
             for (int i = 0; i < bytKeyword.Length; i++)
             {
                 strUrlEncodedKeyword = strUrlEncodedKeyword
-                    + "%" + Convert.ToByte(bytKeyword[i]).ToString("X");
+                    + "%" + bytKeyword[i].ToString("X");
             }
 
             int intOffsetPageStartNumber = (int.Parse(strPageNumber) - 1) * 50;
@@ -1447,11 +1447,9 @@ namespace YahooShoppingSearch
             }
             else
             {
+                if (strCurrentSearchCategoryId != "")
                 {
-                    if (strCurrentSearchCategoryId != "")
-                    {
-                        AddSearchedCategoryItemsToListView(strCurrentSearchCategoryId, numericUpDown1.Value.ToString());
-                    }
+                    AddSearchedCategoryItemsToListView(strCurrentSearchCategoryId, numericUpDown1.Value.ToString());
                 }
             }
         }
@@ -1487,11 +1485,9 @@ namespace YahooShoppingSearch
                 }
                 else
                 {
+                    if (strCurrentSearchCategoryId != "")
                     {
-                        if (strCurrentSearchCategoryId != "")
-                        {
-                            AddSearchedCategoryItemsToListView(strCurrentSearchCategoryId, numericUpDown1.Value.ToString());
-                        }
+                        AddSearchedCategoryItemsToListView(strCurrentSearchCategoryId, numericUpDown1.Value.ToString());
                     }
                 }
             
