@@ -120,8 +120,7 @@ namespace YahooShoppingSearch
             // 
             // pictureBox1
             // 
-            this.pictureBox1.ImageLocation = "http://ad.jp.ap.valuecommerce.com/servlet/gifbanner?sid=YOUR_VC_SID&pid=YOUR_VC_PID\" hei" +
-    "ght=\"1\" width=\"1\" Border=\"0\"";
+            this.pictureBox1.ImageLocation = "http://ad.jp.ap.valuecommerce.com/servlet/gifbanner?sid=YOUR_VC_SID&pid=YOUR_VC_PID";
             this.pictureBox1.Location = new System.Drawing.Point(1008, 12);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(15, 13);

@@ -293,9 +293,9 @@ namespace YahooShoppingSearch
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -331,6 +331,7 @@ namespace YahooShoppingSearch
                     else
                     {
                         strCurrentSearchCategoryId = ShoppingCategoryNameList[i].CategoryId;
+                        strCurrentSearchKeyword = "";
                         numericUpDown1.Value = 1;
                     }
                 }
@@ -439,7 +440,6 @@ namespace YahooShoppingSearch
                                     newListViewItem.Name = strHitValue;
                                     objListViewItem.SubItems[0].Text = strHitValue;
                                     strResult = strResult + "Name:" + strHitValue + "\r\n";
-                                    listView1.Items.Add(objListViewItem);
                                 }
                             }
                             if (objXmlTextReader.Name == "Description")
@@ -818,13 +818,14 @@ namespace YahooShoppingSearch
                             }
                         } while ((objXmlTextReader.Name != "Hit") || objXmlTextReader.NodeType != System.Xml.XmlNodeType.EndElement);
 
+                        listView1.Items.Add(objListViewItem);
                         ShoppingListViewItemList.Add(newListViewItem);
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -875,7 +876,7 @@ namespace YahooShoppingSearch
                 StoreIDtextBox1.Text = "ストアID：" + ShoppingListViewItemList[listView1.SelectedIndices[0]].Store_ID;
                 StoreImagepictureBox1.ImageLocation = ShoppingListViewItemList[listView1.SelectedIndices[0]].Store_Image_Medium;
                 pictureBox1.ImageLocation = "";
-                pictureBox1.ImageLocation = strAffGifURL + "%22 height=%221%22 width=%221%22 Border=%220%22";
+                pictureBox1.ImageLocation = strAffGifURL;
                 HeadlinetextBox1.Text = ShoppingListViewItemList[listView1.SelectedIndices[0]].Headline;
             }
         }
@@ -1039,7 +1040,6 @@ namespace YahooShoppingSearch
                                     newListViewItem.Name = strHitValue;
                                     objListViewItem.SubItems[0].Text = strHitValue;
                                     strResult = strResult + "Name:" + strHitValue + "\r\n";
-                                    listView1.Items.Add(objListViewItem);
                                 }
                             }
                             if (objXmlTextReader.Name == "Description")
@@ -1418,13 +1418,14 @@ namespace YahooShoppingSearch
                             }
                         } while ((objXmlTextReader.Name != "Hit") || objXmlTextReader.NodeType != System.Xml.XmlNodeType.EndElement);
 
+                        listView1.Items.Add(objListViewItem);
                         ShoppingListViewItemList.Add(newListViewItem);
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -16,6 +17,10 @@ namespace YahooShoppingSearch.Tests
     [TestFixture, Apartment(ApartmentState.STA)]
     public class YahooShoppingSearchTests
     {
+        private const string Banner = "http://ad.jp.ap.valuecommerce.com/servlet/gifbanner?sid=YOUR_VC_SID&pid=YOUR_VC_PID";
+        // 二つ目の Hit の Name の後で切れた答え
+        private const string CutAnswer = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><ResultSet totalResultsAvailable=\"2\" totalResultsReturned=\"2\" "
+            + "firstResultPosition=\"1\"><Result><Hit index=\"1\"><Name>ふじりんご 5kg</Name></Hit><Hit index=\"2\"><Name>コシヒカリ 新米 10kg</Name>";
         private Process stub;
         private YahooShoppingSearch form;
 
@@ -133,6 +138,59 @@ namespace YahooShoppingSearch.Tests
             return tree.SelectedNode;
         }
 
+        // 答えを answer まで送って接続を切る Web サービスに向けて action を行い、その間に開いたダイアログを閉じて数える
+        private int DialogsWhenCutOff(string answer, Action action)
+        {
+            TcpListener cut = new TcpListener(IPAddress.Loopback, 0);
+            cut.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = cut.AcceptTcpClient())
+                        {
+                            StreamReader request = new StreamReader(client.GetStream());
+                            while (!string.IsNullOrEmpty(request.ReadLine()))
+                            {
+                            }
+                            byte[] bytes = Encoding.UTF8.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n" + answer);
+                            client.GetStream().Write(bytes, 0, bytes.Length);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // cut.Stop() で終わる
+                }
+            }) { IsBackground = true }.Start();
+            IWebProxy stubProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)cut.LocalEndpoint).Port);
+            int shown = 0;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(open => open.Modal).ToArray())
+                {
+                    shown++;
+                    dialog.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                closer.Dispose();
+                WebRequest.DefaultWebProxy = stubProxy;
+                cut.Stop();
+            }
+            return shown;
+        }
+
         private void Raise(Control control, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
@@ -148,6 +206,12 @@ namespace YahooShoppingSearch.Tests
                 root.Nodes.Cast<TreeNode>().Select(node => node.Text));
             CollectionAssert.AreEqual(new[] { "Available:3", "Returned:3", "First item position:1" },
                 Control<StatusStrip>("statusStrip1").Items.Cast<ToolStripItem>().Select(item => item.Text));
+            Assert.AreEqual(Banner, Control<PictureBox>("pictureBox1").ImageLocation);
+            // Web サービスが答えないときは、そう知らせる
+            using (YahooShoppingSearch unanswered = new YahooShoppingSearch())
+            {
+                Assert.AreEqual(1, DialogsWhenCutOff("", unanswered.Show));
+            }
         }
 
         [Test]
@@ -165,6 +229,9 @@ namespace YahooShoppingSearch.Tests
             // 「その他」は二つのカテゴリにあり、選んだノードのカテゴリの商品を並べる
             Control<TreeView>("treeView1").SelectedNode = computers.Nodes[0];
             CollectionAssert.AreEqual(new[] { "LANケーブル 5m" }, Column(0));
+            // 答えが途中で切れたら、そう知らせ、詳細のそろった商品だけを並べる
+            Assert.AreEqual(1, DialogsWhenCutOff(CutAnswer, () => SelectCategory("本、雑誌、コミック")));
+            CollectionAssert.AreEqual(new[] { "ふじりんご 5kg" }, Column(0));
         }
 
         [Test]
@@ -176,6 +243,8 @@ namespace YahooShoppingSearch.Tests
             SearchBox.Text = "ジュース";
             Raise(SearchBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
             CollectionAssert.AreEquivalent(new[] { "青森りんごジュース 1L×6本", "みかんジュース 1L×6本" }, Column(0));
+            Assert.AreEqual(1, DialogsWhenCutOff(CutAnswer, () => Control<Button>("button1").PerformClick()));
+            CollectionAssert.AreEqual(new[] { "ふじりんご 5kg" }, Column(0));
         }
 
         [Test]
@@ -222,6 +291,7 @@ namespace YahooShoppingSearch.Tests
             Assert.AreEqual("http://item-shopping.c.yimg.jp/i/g/sakura-mart_a021", Control<PictureBox>("pictureBox2").ImageLocation);
             // ストアの当日配送・お急ぎ便の情報はストア画像を上書きしない (カテゴリ検索でもキーワード検索でも)
             Assert.AreEqual("http://shopping.c.yimg.jp/lib/sakura-mart/logo.gif", Control<PictureBox>("StoreImagepictureBox1").ImageLocation);
+            Assert.AreEqual(Banner, Control<PictureBox>("pictureBox1").ImageLocation);
             SearchBox.Text = "りんごのタルト";
             Control<Button>("button1").PerformClick();
             SelectRow(List.Items[0]);
@@ -253,10 +323,18 @@ namespace YahooShoppingSearch.Tests
         [Test]
         public void Paging_PageTwoStartsAtTheFiftyFirstItem()
         {
+            NumericUpDown page = Control<NumericUpDown>("numericUpDown1");
+            // 2 ページ目でカテゴリを選ぶと、そのカテゴリの 1 ページ目を並べる (検索の前でも、キーワード検索の後でも)
+            page.Value = 2;
             SelectCategory("食品");
-            Control<NumericUpDown>("numericUpDown1").Value = 2;
+            Assert.AreEqual(50, List.Items.Count);
+            page.Value = 2;
             Assert.AreEqual(4, List.Items.Count);
             Assert.AreEqual("紀州南高梅 はちみつ梅干し", List.Items[0].Text);
+            SearchBox.Text = "りんご";
+            Control<Button>("button1").PerformClick();
+            SelectCategory("パソコン、周辺機器");
+            Assert.AreEqual(5, List.Items.Count);
         }
 
         [Test]
